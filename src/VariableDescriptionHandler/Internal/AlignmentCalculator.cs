@@ -693,6 +693,12 @@ namespace torneTec.Veos.Common.Components.VariableDescriptionHandler.Internal
             // Placeholder result unless a derived node supplies the start semantics.
             return "Could not interpret input; no semantics implemented.";
         }
+
+        protected virtual object EvalElement(ParseTree tree, params object[] paramlist)
+        {
+            // Placeholder result unless a derived node supplies the element semantics.
+            return "Could not interpret input; no semantics implemented.";
+        }
     }
     [System.Serializable]
     public class ParseTree : ParseNode
