@@ -132,9 +132,9 @@ namespace torneTec.Veos.Common.Components.VariableDescriptionHandler.Internal
 
             if (c != null && c.Type == TokenType.Element)
             {
-                // The kind of element is taken from the first child node only. Elements whose
-                // first child is neither BASETYPE nor STRUCT add nothing to the tree.
-                var child = currentNode.Nodes[0];
+                // The kind of element is taken from the first child node after the optional PLUS.
+                // Elements where that node is neither BASETYPE nor STRUCT add nothing to the tree.
+                var child = currentNode.Nodes.First(node => node.Token.Type != TokenType.PLUS);
                 if (child.Token.Type == TokenType.BASETYPE)
                 {
                     // The constructor attaches the element to its parent immediately, so sibling
