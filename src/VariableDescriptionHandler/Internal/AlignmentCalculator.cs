@@ -240,8 +240,9 @@ namespace torneTec.Veos.Common.Components.VariableDescriptionHandler.Internal
 
             if (currentElement.BaseType == BaseType.Structure)
             {
-                // Children are laid out from the offset passed in, and the structure's size is
-                // what they use from there.
+                // Children are laid out from the structure's own aligned offset, and the
+                // structure's size is what they use from there.
+                offset = currentElement.Offset;
                 var startoffset = offset;
                 foreach (Element child in currentElement.Children)
                 {
