@@ -39,6 +39,7 @@ namespace torneTec.Veos.Common.Components.Tests
         [InlineData("x + FLOAT32(1) + UINT8(4)[4]", 8u)]
         [InlineData("x + STRUCT{ INT32 + INT8[0] }(3)[2]", 20u)]
         [InlineData("x + UINT8(1) + STRUCT{ UINT8[0] + INT32 }(1)[0]", 4u)]
+        [InlineData("x + UINT8(1) + STRUCT{ INT32 + INT8 }(3)[2]", 20u)]
         public void OffsetFollowsAlignmentsAndSelections(string formula, uint expected)
         {
             AlignmentCalculator.Initialize(TargetTable.Create(Alignment.Unknown));

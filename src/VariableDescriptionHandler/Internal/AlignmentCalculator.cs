@@ -291,7 +291,7 @@ namespace torneTec.Veos.Common.Components.VariableDescriptionHandler.Internal
                     // child at 4 gives 4 + 16 = 20.
                     var offset = currentElement.SelectedItem.Value * currentElement.SizeOfItem;
                     // Only the first child that carries a selection is followed. If no child has
-                    // one, the result is 0.
+                    // one, the chosen item of the structure itself is the selected element.
                     foreach (Element child in currentElement.Children)
                     {
                         if(child.SelectedItem.HasValue)
@@ -299,7 +299,7 @@ namespace torneTec.Veos.Common.Components.VariableDescriptionHandler.Internal
                             return GetOffSetOfSelectedElement(child) + offset;
                         }
                     }
-                    return 0;
+                    return currentElement.Offset + offset;
                 }
                 // Example: an INT16 at offset 6 with selection 3 gives 6 + 3 * 2 = 12.
                 return currentElement.Offset + currentElement.SelectedItem.Value*currentElement.SizeOfItem;
