@@ -128,9 +128,9 @@ namespace torneTec.Veos.Common.Components.VariableDescriptionHandler.Internal
     
         private static void GetElementTree(ParseNode currentNode, Element currentElement)
         {
-            var c = currentNode.Token;
+            var token = currentNode.Token;
 
-            if (c != null && c.Type == TokenType.Element)
+            if (token != null && token.Type == TokenType.Element)
             {
                 // The kind of element is taken from the first child node after the optional PLUS.
                 // Elements where that node is neither BASETYPE nor STRUCT add nothing to the tree.
